@@ -21,7 +21,7 @@ public class Mover : MonoBehaviour {
 	void Update () {
 		if (isMover == true) {
 			while (transform.transform.position.x < 0) {
-				transform.transform.position = transform.transform.position + new Vector3 (1f * Time.deltaTime,0,0);
+				transform.transform.position = transform.transform.position + new Vector3 (1f * Time.unscaledDeltaTime,0,0);
 				isMover = false;
 			}
 			StartCoroutine (ReklamiGoster ());

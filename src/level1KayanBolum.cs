@@ -24,7 +24,7 @@ public class level1KayanBolum : MonoBehaviour {
 	void Update () {
 		if(isMover){
 			while(transform.position.x < 0){
-				transform.position += new Vector3(1*Time.deltaTime,0,0);
+				transform.position += new Vector3(1*Time.unscaledDeltaTime,0,0);
 				isMover = false;
 			}
 			StartCoroutine(ReklamiGoster());
