@@ -148,7 +148,8 @@ public class NewBehaviourScript : MonoBehaviour {
 		reklam.Move ();
 		lastScore.text = "" + score;
 		bestScore.text = "Best " + PlayerPrefs.GetInt ("HighScore");
-		// score is static, so it is cleared here for the next round to start at zero.
+		// score and putNumber are static, so they are cleared here for the next round to start at zero.
 		score = 0;
+		putNumber = 0;
 	}
 }
