@@ -67,7 +67,10 @@ public static class Host
 
 	/// <summary>The on-screen objects of that name, counting up from the bottom.</summary>
 	public static List<GameObject> OnScreen (string name) =>
-		Scene.Objects.Where (o => o.name == name && o.transform.root.position.x >= 0).OrderBy (o => o.transform.position.y).ToList ();
+		Scene.Objects.Where (o => o.name == name && IsOnScreen (o)).OrderBy (o => o.transform.position.y).ToList ();
+
+	/// <summary>An object is on screen while its root's x is at least 0.</summary>
+	static bool IsOnScreen (GameObject o) => o.transform.root.position.x >= 0;
 
 	/// <summary>One frame, and one more when it loaded a scene, so that the new scene has started.</summary>
 	static void Step ()
@@ -79,7 +82,7 @@ public static class Host
 	static string Screen ()
 	{
 		List<string> lines = new List<string> { $"level {Scene.Loaded}, time scale {Time.timeScale}" };
-		foreach (GameObject o in Scene.Objects.Where (o => o.transform.root.position.x >= 0)) {
+		foreach (GameObject o in Scene.Objects.Where (IsOnScreen)) {
 			List<Transform> tiles = o.transform.children.Where (c => c.gameObject.renderer).ToList ();
 			if (o.GetComponent<Text> () is Text text)
 				lines.Add ($"{o.name} \"{text.text}\"");
