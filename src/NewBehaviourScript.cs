@@ -126,7 +126,10 @@ public class NewBehaviourScript : MonoBehaviour {
 		
 		
 		yield return new WaitForSeconds(1.5F); 
-		gameObject.renderer.material.mainTexture = emptyBox;
+		// A point that spawned over the knife meanwhile stays.
+		if (gameObject.renderer.material.mainTexture == knife) {
+			gameObject.renderer.material.mainTexture = emptyBox;
+		}
 		stillKnife = false;
 		
 	}

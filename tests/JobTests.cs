@@ -78,6 +78,22 @@ public class JobTests
 	{
 		Host.Start ();
 		Host.Do ("tap Boxes");
+		// A point that comes while the box still shows a knife is not blanked by that knife: it turns into one.
+		Dictionary<string, string> last = new Dictionary<string, string> ();
+		HashSet<string> overKnife = new HashSet<string> ();
+		List<string> afterPoint = new List<string> ();
+		for (int frame = 0; afterPoint.Count < 8; frame++) {
+			Assert.True (frame < 30000, "too few points came over a knife");
+			Host.Do ("wait 0.02");
+			foreach (GameObject box in Scene.Objects.Where (o => o.name.StartsWith ("Box"))) {
+				string before = last.GetValueOrDefault (box.name), now = last [box.name] = Texture (box);
+				if (before == "knife" && now == "point")
+					overKnife.Add (box.name);
+				else if (now != "point" && overKnife.Remove (box.name))
+					afterPoint.Add (now);
+			}
+		}
+		Assert.All (afterPoint, texture => Assert.Equal ("knife", texture));
 		string screen = Host.Do ("tap " + WaitForBox ("point"));
 		Assert.Contains ("Score \"Score: 1\"", screen);
 		Assert.EndsWith ("sounds: Note1", screen);
