@@ -116,9 +116,9 @@ public class KayanBolum : MonoBehaviour {
 					isBlackDown = true;
 					Time.timeScale = 0;
 				
-					MuzikCalma gameOverr = new MuzikCalma ();
+					MuzikCalma gameOver = new MuzikCalma ();
 					Temizle ();
-					gameOverr.GameOver ();
+					gameOver.GameOver ();
 					// Temizle has just emptied kayanTileParents, so nothing below may read it this
 					// frame.
 					return;
@@ -130,9 +130,9 @@ public class KayanBolum : MonoBehaviour {
 					isBlackDown = true;
 					Time.timeScale = 0;
 					setScore();
-					MuzikCalma gameOverr = new MuzikCalma ();
+					MuzikCalma gameOver = new MuzikCalma ();
 					Temizle ();
-					gameOverr.GameOver ();
+					gameOver.GameOver ();
 					return;
 				}
 				if (kayanTileParents [0].transform.FindChild ("Cube3").gameObject.renderer.material.mainTexture.Equals (blackTile)) {
@@ -140,9 +140,9 @@ public class KayanBolum : MonoBehaviour {
 					Time.timeScale = 0;
 					setScore();
 
-					MuzikCalma gameOverr = new MuzikCalma ();
+					MuzikCalma gameOver = new MuzikCalma ();
 					Temizle ();
-					gameOverr.GameOver ();
+					gameOver.GameOver ();
 					return;
 				}
 				if (kayanTileParents [0].transform.FindChild ("Cube4").gameObject.renderer.material.mainTexture.Equals (blackTile)) {
@@ -151,9 +151,9 @@ public class KayanBolum : MonoBehaviour {
 					setScore();
 
 
-					MuzikCalma gameOverr = new MuzikCalma ();
+					MuzikCalma gameOver = new MuzikCalma ();
 					Temizle ();
-					gameOverr.GameOver ();
+					gameOver.GameOver ();
 					return;
 				}
 					
@@ -263,16 +263,16 @@ public class KayanBolum : MonoBehaviour {
 
 	public void Menu(){
 		Temizle ();
-		MuzikCalma scorere = new MuzikCalma ();
-		scorere.scoreReset ();
+		MuzikCalma scorer = new MuzikCalma ();
+		scorer.scoreReset ();
 		Application.LoadLevel (0);
 
 	}
 
 	public void Again(){
 		Temizle ();
-		MuzikCalma scorere = new MuzikCalma ();
-		scorere.scoreReset ();
+		MuzikCalma scorer = new MuzikCalma ();
+		scorer.scoreReset ();
 		Application.LoadLevel (3);
 	}
 
@@ -283,9 +283,9 @@ public class KayanBolum : MonoBehaviour {
 	public void setScore(){
 		
 		menuScoreTextUser.text = scoreTextOrj.text;
-		int intScoree = int.Parse (scoreTextOrj.text);
-		if (intScoree > PlayerPrefs.GetInt ("hScore")) {
-			PlayerPrefs.SetInt ("hScore",intScoree );
+		int intScore = int.Parse (scoreTextOrj.text);
+		if (intScore > PlayerPrefs.GetInt ("hScore")) {
+			PlayerPrefs.SetInt ("hScore",intScore );
 			PlayerPrefs.Save ();
 		} 
 		hScoreTextUser.text = "Best:" + PlayerPrefs.GetInt ("hScore");

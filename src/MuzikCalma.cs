@@ -22,13 +22,13 @@ public class MuzikCalma : MonoBehaviour {
 	public Canvas myCanvas;
 	static Canvas myCanvasUser;
 	public GameObject canvasMover;
-	static GameObject cavasMoverUser;
+	static GameObject canvasMoverUser;
 
 
 	// Use this for initialization
 	void Start () {
 
-		cavasMoverUser = canvasMover;
+		canvasMoverUser = canvasMover;
 		myCanvasUser = myCanvas;
 		canvasMover = GameObject.Find("CanvasMover") ;
 		}
@@ -44,15 +44,15 @@ public class MuzikCalma : MonoBehaviour {
 		// Taps are ignored while time is stopped after a game over.
 		if (Time.timeScale == 1) {
 		if (gameObject.renderer.material.mainTexture.Equals (blackTile) || gameObject.renderer.material.mainTexture.Equals (startTile)) {
-				KayanBolum kayanBolumm = new KayanBolum ();
+				KayanBolum kayanBolum = new KayanBolum ();
 
 
 				// isGameStart is set before the check below, so tapping the start tile also
 				// scores: Score goes from 0 to 1.
 				if (gameObject.renderer.material.mainTexture.Equals (startTile)) {
-					kayanBolumm.setTrue ();
+					kayanBolum.setTrue ();
 					isGameStart = true;
-					kayanBolumm.scoreUp (Score);
+					kayanBolum.scoreUp (Score);
 
 				}
 
@@ -69,7 +69,7 @@ public class MuzikCalma : MonoBehaviour {
 
 
 
-					kayanBolumm.scoreUp (Score);
+					kayanBolum.scoreUp (Score);
 
 				}
 

@@ -48,7 +48,7 @@ public class NewBehaviourScript : MonoBehaviour {
 		if (isPoint == true) {
 		
 			stillPoint = true;
-			StartCoroutine (Pointt ());
+			StartCoroutine (Point ());
 			isPoint = false;
 		}
 		// Checked in rising order so the highest threshold passed wins. For example, score 25
@@ -134,7 +134,7 @@ public class NewBehaviourScript : MonoBehaviour {
 		
 	}
 
-	IEnumerator Pointt(){
+	IEnumerator Point(){
 		
 		// A point stays between appearTime and 1.5 s. At score 30 that is 0.5 to 1.5 s.
 		yield return new WaitForSeconds (Random.Range(appearTime,1.5f));
