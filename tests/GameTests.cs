@@ -8,8 +8,8 @@ using Xunit;
 // The scripts keep static state, so the tests run one at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>One test a job, played through the host as `dotnet run --project host` plays it.</summary>
-public class JobTests
+/// <summary>One test for each thing the game does, played through the host as `dotnet run --project host` plays it.</summary>
+public class GameTests
 {
 	const string MenuAd = "ca-app-pub-0000000000000000/1111111111", GameOverAd = "ca-app-pub-0000000000000000/0000000000";
 
