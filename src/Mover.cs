@@ -20,8 +20,8 @@ public class Mover : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (isMover == true) {
-			while (transform.transform.position.x < 0) {
-				transform.transform.position = transform.transform.position + new Vector3 (1f * Time.unscaledDeltaTime,0,0);
+			while (transform.position.x < 0) {
+				transform.position = transform.position + new Vector3 (1f * Time.unscaledDeltaTime,0,0);
 				isMover = false;
 			}
 			StartCoroutine (ReklamiGoster ());
